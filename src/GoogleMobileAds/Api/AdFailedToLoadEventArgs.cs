@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+
+namespace GoogleMobileAds.Api {
+  public class AdFailedToLoadEventArgs : EventArgs {
+    public AdFailedToLoadEventArgs() {
+    }
+
+    /// <summary>
+    /// Stays null unless the code raising the event sets it.
+    /// </summary>
+    public string Message { get; set; }
+  }
+}
