@@ -75,6 +75,11 @@ namespace UnityEngine
             return default(T);
         }
 
+        public T[] GetComponents<T>()
+        {
+            return components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray();
+        }
+
         /// <summary>Creates the component with its [Serializable] class fields, as Unity's serializer does.</summary>
         public T AddComponent<T>() where T : Component, new()
         {
@@ -112,7 +117,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } }
+        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
     }

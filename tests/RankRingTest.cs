@@ -1,43 +1,41 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class RankRingTest : GameTest
 {
-    static Duuuu Ring()
+    static void Fill(int times)
     {
-        var ring = new GameObject("ButtonClick").AddComponent<Duuuu>();
-        ring.count_case_krug = new GameObject("count_case_krug").AddComponent<Text>();
-        ring.achievment = new GameObject("achievment").AddComponent<Text>();
-        ring.circlebar = new GameObject("circlebar").AddComponent<Image>();
-        Engine.Frame();
-        return ring;
-    }
-
-    static void Fill(Duuuu ring, int times)
-    {
-        for (int i = 0; i < times; i++) ring.Fill();
+        Run(Enumerable.Repeat("click ButtonClick Fill", times).ToArray());
     }
 
     [Fact]
-    public void TwentyFirstStepGivesTheFirstTitleAndANewRingResumesFromPrefs()
+    public void TwentyFirstStepGivesTheFirstTitleAndTheNextRankResumesFromPrefs()
     {
-        Duuuu ring = Ring();
-        Fill(ring, 20);
-        Assert.Equal("20", ring.count_case_krug.text);
-        Assert.Equal("", ring.achievment.text);
+        Fill(20);
+        Assert.Equal("20", Text("count_case_krug"));
+        Assert.Equal("", Text("achievment"));
 
-        ring.Fill();
-        Assert.Equal("Sucker", ring.achievment.text);
-        Assert.Equal("0", ring.count_case_krug.text);
-        Assert.Equal(0f, ring.circlebar.fillAmount);
+        Fill(1);
+        Assert.Equal("Sucker", Text("achievment"));
+        Assert.Equal("0", Text("count_case_krug"));
+        Assert.Equal(0f, GameObject.Find("circlebar").GetComponent<Image>().fillAmount);
 
-        Duuuu again = Ring();
-        Assert.Equal("Sucker", again.achievment.text);
-        Assert.Equal(0, again.count);
-        Fill(again, 50);
-        Assert.Equal("Sucker", again.achievment.text);
-        again.Fill();
-        Assert.Equal("Beginner", again.achievment.text);
+        Run("click Test HOmes");
+        Assert.Equal("Sucker", Text("achievment"));
+        Assert.Equal("0", Text("count_case_krug"));
+        Fill(50);
+        Assert.Equal("Sucker", Text("achievment"));
+        Fill(1);
+        Assert.Equal("Beginner", Text("achievment"));
+    }
+
+    [Fact]
+    public void EachCasePurchaseIsOneStep()
+    {
+        Run("click Ggg Buy_WoWs", "click Generator_wows Home", "click Ggg BWoWP", "click Generator_wowp Home");
+        Assert.Equal("2", Text("count_case_krug"));
+        Assert.Equal(0.1f, GameObject.Find("circlebar").GetComponent<Image>().fillAmount, 4);
     }
 }
