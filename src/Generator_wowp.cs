@@ -55,6 +55,7 @@ public class Generator_wowp : MonoBehaviour
     {
         generator = PlayerPrefs.GetInt("generator");
         balance = PlayerPrefs.GetInt ("balance");
+        rashod = PlayerPrefs.GetInt("rashod");
         // N1 with uk-UA shows one decimal, a decimal comma and space-grouped thousands, so 1234
         // becomes 1 234,0.
         balance_text.text = balance.ToString("N1", CultureInfo.CreateSpecificCulture("uk-UA"));

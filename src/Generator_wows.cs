@@ -55,6 +55,7 @@ public class Generator_wows : MonoBehaviour
         // advance one ad cycle.
         generator = PlayerPrefs.GetInt("generator");
         balance = PlayerPrefs.GetInt ("balance");
+        rashod = PlayerPrefs.GetInt("rashod");
 		balance_text.text = balance.ToString("N1", CultureInfo.CreateSpecificCulture("uk-UA"));
         ukaz = GameObject.Find("ukazat");
         ukaz.SetActive(false);
