@@ -27,10 +27,10 @@ namespace GoogleMobileAds.Api
         public void Destroy() { loaded = false; }
     }
 
+    /// <summary>No script shows a banner: nothing to do here.</summary>
     public class BannerView
     {
-        bool loaded;
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
-        public void LoadAd(AdRequest request) { loaded = true; }
+        public void LoadAd(AdRequest request) { }
     }
 }

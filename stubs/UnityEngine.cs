@@ -87,7 +87,7 @@ namespace UnityEngine
             c.gameObject = this;
             for (Type t = typeof(T); t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(Engine.Fields))
-                    if (f.GetValue(c) == null && f.FieldType.IsClass && f.FieldType.IsSerializable && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+                    if (f.GetValue(c) == null && f.FieldType.IsClass && f.FieldType.IsDefined(typeof(SerializableAttribute), false) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
                         f.SetValue(c, Activator.CreateInstance(f.FieldType));
             components.Add(c);
             return c;
