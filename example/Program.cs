@@ -13,7 +13,11 @@ public static class Program
     {
         Start();
         string line;
-        while ((line = Console.ReadLine()) != null) Run(line);
+        while ((line = Console.ReadLine()) != null)
+        {
+            try { Run(line); }
+            catch (Exception e) { Console.WriteLine(e.Message); }
+        }
     }
 
     /// <summary>Registers the scenes and loads scene "1", as Unity loads the first scene.</summary>

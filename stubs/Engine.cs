@@ -38,7 +38,6 @@ namespace UnityEngine
         /// <summary>Takes the object and its children out of the scene: no lifecycle calls, not found.</summary>
         public static GameObject Prefab(GameObject go)
         {
-            go.prefab = true;
             foreach (GameObject o in Tree(go)) objects.Remove(o);
             return go;
         }
@@ -57,7 +56,7 @@ namespace UnityEngine
         }
 
         /// <summary>Active scene objects, the loaded scene's before those kept through loads.</summary>
-        public static List<GameObject> Active() { return objects.FindAll(go => go.activeInHierarchy); }
+        internal static List<GameObject> Active() { return objects.FindAll(go => go.activeInHierarchy); }
 
         static List<GameObject> Tree(GameObject root)
         {
