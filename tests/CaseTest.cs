@@ -13,11 +13,12 @@ public class CaseTest : GameTest
 
     static string Prize() { return GameObject.Find("/Canvas/Sprite").GetComponent<SpriteRenderer>().sprite.name; }
 
-    /// <summary>The crate under the pointer once the strip has stopped.</summary>
+    /// <summary>Of the crates touching the pointer once the strip has stopped, the last to enter it.</summary>
     static string CrateUnderPointer()
     {
         float pointer = GameObject.Find("ukazat").transform.position.x;
-        return Object.FindObjectsOfType<BoxCollider2D>().Single(b => !b.isTrigger && System.Math.Abs(b.transform.position.x - pointer) < 3.2f).tag;
+        return Object.FindObjectsOfType<BoxCollider2D>().Where(b => !b.isTrigger && System.Math.Abs(b.transform.position.x - pointer) < 3.2f)
+            .OrderBy(b => b.transform.position.x).Last().tag;
     }
 
     /// <summary>Visits the hangar and returns the sprite of its only icon, the item the case saved.</summary>
