@@ -192,13 +192,10 @@ namespace UnityEngine
 
         static void Triggers()
         {
-            var boxes = new List<BoxCollider2D>();
-            foreach (GameObject go in Active())
-                foreach (Component c in go.components)
-                    if (c is BoxCollider2D box) boxes.Add(box);
+            BoxCollider2D[] boxes = Object.FindObjectsOfType<BoxCollider2D>();
             var now = new HashSet<(Collider2D, Collider2D)>();
-            for (int i = 0; i < boxes.Count; i++)
-                for (int j = i + 1; j < boxes.Count; j++)
+            for (int i = 0; i < boxes.Length; i++)
+                for (int j = i + 1; j < boxes.Length; j++)
                 {
                     BoxCollider2D a = boxes[i], b = boxes[j];
                     Vector3 pa = a.transform.position, pb = b.transform.position;
