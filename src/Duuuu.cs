@@ -38,7 +38,7 @@ public class Duuuu : MonoBehaviour {
             // The rank is awarded on the call after count reaches the target, since only the else
             // branch counts. The 0.99 bound absorbs float rounding from summing the steps. Image
             // clamps fillAmount at 1, so extra steps cannot overshoot.
-            if (circlebar.fillAmount >= 0.99f && count == 20) {
+            if (circlebar.fillAmount >= 0.99f && count >= 20) {
                 // The UI is updated before saving because the saves read the fill and title back
                 // from circlebar and achievment.
                 circlebar.fillAmount = 0f;
@@ -62,7 +62,7 @@ public class Duuuu : MonoBehaviour {
         }
 
         else if (ach == 1) {
-            if (circlebar.fillAmount >= 0.99f && count == 50) {
+            if (circlebar.fillAmount >= 0.99f && count >= 50) {
                 circlebar.fillAmount = 0f;
                 count = 0;
                 count_case_krug.text = count.ToString ();
@@ -82,7 +82,7 @@ public class Duuuu : MonoBehaviour {
         }
 
         else if (ach == 2) {
-            if (circlebar.fillAmount >= 0.99f && count == 100) {
+            if (circlebar.fillAmount >= 0.99f && count >= 100) {
                 circlebar.fillAmount = 0f;
                 count = 0;
                 count_case_krug.text = count.ToString ();
@@ -102,7 +102,7 @@ public class Duuuu : MonoBehaviour {
         }
 
         else if (ach == 3) {
-            if (circlebar.fillAmount >= 0.99f && count == 500) {
+            if (circlebar.fillAmount >= 0.99f && count >= 500) {
                 circlebar.fillAmount = 0f;
                 count = 0;
                 count_case_krug.text = count.ToString ();
@@ -122,7 +122,7 @@ public class Duuuu : MonoBehaviour {
         }
 
         else if (ach == 4) {
-            if (circlebar.fillAmount >= 0.99f && count == 1000) {
+            if (circlebar.fillAmount >= 0.99f && count >= 1000) {
                 circlebar.fillAmount = 0f;
                 count = 0;
                 count_case_krug.text = count.ToString ();
@@ -142,7 +142,7 @@ public class Duuuu : MonoBehaviour {
         }
 
         else if (ach == 5) {
-            if (circlebar.fillAmount >= 0.99f && count == 5000) {
+            if (circlebar.fillAmount >= 0.99f && count >= 5000) {
                 circlebar.fillAmount = 0f;
                 count = 0;
                 count_case_krug.text = count.ToString ();
@@ -162,7 +162,7 @@ public class Duuuu : MonoBehaviour {
         }
 
         else if (ach == 6) {
-            if (circlebar.fillAmount >= 0.99f && count == 10000) {
+            if (circlebar.fillAmount >= 0.99f && count >= 10000) {
                 circlebar.fillAmount = 0f;
                 count = 0;
                 count_case_krug.text = count.ToString ();
@@ -184,7 +184,7 @@ public class Duuuu : MonoBehaviour {
         else if (ach == 7) {
             // Final rank: ach is not advanced, so every later full ring resets the count and shows
             // Safecracker again.
-            if (circlebar.fillAmount >= 0.99f && count == 50000) {
+            if (circlebar.fillAmount >= 0.99f && count >= 50000) {
                 circlebar.fillAmount = 0f;
                 count = 0;
                 count_case_krug.text = count.ToString ();

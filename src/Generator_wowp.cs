@@ -56,6 +56,7 @@ public class Generator_wowp : MonoBehaviour
         generator = PlayerPrefs.GetInt("generator");
         balance = PlayerPrefs.GetInt ("balance");
         rashod = PlayerPrefs.GetInt("rashod");
+        c = PlayerPrefs.GetInt("counter");
         // N1 with uk-UA shows one decimal, a decimal comma and space-grouped thousands, so 1234
         // becomes 1 234,0.
         balance_text.text = balance.ToString("N1", CultureInfo.CreateSpecificCulture("uk-UA"));
@@ -118,13 +119,17 @@ public class Generator_wowp : MonoBehaviour
     }
     public void RebuyWoWS()
     {
-        balance = balance - costwows; /// new add!!!! rebuy pokupaet esche odin kejs
+        if (balance < costwowp)
+        {
+            return;
+        }
+        balance = balance - costwowp; /// new add!!!! rebuy pokupaet esche odin kejs
         PlayerPrefs.SetInt("balance", balance);
-        rashod = rashod + costwows; /// new add!!!! rebuy v rashod dobavlaet novie dengi
+        rashod = rashod + costwowp; /// new add!!!! rebuy v rashod dobavlaet novie dengi
         PlayerPrefs.SetInt("rashod", rashod);
         c = c + 1;
         PlayerPrefs.SetInt("counter", c);
-        SceneManager.LoadScene("wows");
+        SceneManager.LoadScene("case_wowp");
     }
 
     public void Generation()

@@ -56,6 +56,7 @@ public class Generator_wows : MonoBehaviour
         generator = PlayerPrefs.GetInt("generator");
         balance = PlayerPrefs.GetInt ("balance");
         rashod = PlayerPrefs.GetInt("rashod");
+        c = PlayerPrefs.GetInt("counter");
 		balance_text.text = balance.ToString("N1", CultureInfo.CreateSpecificCulture("uk-UA"));
         ukaz = GameObject.Find("ukazat");
         ukaz.SetActive(false);
@@ -118,6 +119,10 @@ public class Generator_wows : MonoBehaviour
     {
         // Charges 28 per rebuy. Saving happens before LoadScene because the reload discards this
         // component's fields.
+        if (balance < costwows)
+        {
+            return;
+        }
         balance = balance - costwows; /// new add!!!! rebuy pokupaet esche odin kejs
         PlayerPrefs.SetInt("balance", balance);
         rashod = rashod + costwows; /// new add!!!! rebuy v rashod dobavlaet novie dengi

@@ -136,6 +136,7 @@ public class OnTrigger : MonoBehaviour
         // Only the ship tally changes here; the plane count is written back unchanged.
         PlayerPrefs.SetInt("ship", shipCount);
         PlayerPrefs.SetInt("samolet", samoletCount);
+        count_tech_text.text = shipCount + " / " + samoletCount;
         StopAllCoroutines();
         }
 

@@ -85,7 +85,8 @@ public class Payobj : MonoBehaviour
     /// </summary>
     public void UpdatePay()
     {
-        int a = int.Parse(inp.textComponent.text);
+        // Text that is not a number yet, such as a lone minus sign, counts as 0.
+        int.TryParse(inp.textComponent.text, out int a);
 
         for (int i = 0; i <= Inventorys._ItemsDatabase._ItemBase.Count - 1; i++)
         {

@@ -319,6 +319,7 @@ public class TriggerPlane : MonoBehaviour
         // Written for every run, even one with no matching plane, and never followed by
         // PlayerPrefs.Save here, so the count relies on Unity flushing prefs on a normal quit.
         PlayerPrefs.SetInt("samolet", samoletCount);
+        count_tech_text.text = shipCount + " / " + samoletCount;
         // Stops every coroutine on this component, including any other Spriter still waiting from
         // an earlier contact, so overlapping contacts award at most one more prize.
         StopAllCoroutines(); 

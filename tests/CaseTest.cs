@@ -71,7 +71,7 @@ public class CaseTest : GameTest
     }
 
     [Fact]
-    public void RebuyTakes28AddsToSpendingAndReloadsTheCase()
+    public void RebuyTakesThatCasesPriceAddsToSpendingAndReloadsThatCase()
     {
         Run("click Ggg Buy_WoWs", "click Generator_wows RebuyWoWS");
         Assert.Equal("wows", Engine.SceneName);
@@ -79,6 +79,12 @@ public class CaseTest : GameTest
         Assert.Equal(56, PlayerPrefs.GetInt("rashod"));
         Run("click Generator_wows Refresher");
         Assert.Equal("1", Engine.SceneName);
+
+        Run("click Ggg BWoWP", "click Generator_wowp RebuyWoWS");
+        Assert.Equal("case_wowp", Engine.SceneName);
+        Assert.Equal(294, PlayerPrefs.GetInt("balance"));
+        Assert.Equal(106, PlayerPrefs.GetInt("rashod"));
+        Assert.Equal(4, PlayerPrefs.GetInt("counter"));
     }
 
     [Fact]

@@ -38,14 +38,24 @@ public class HangarTest : GameTest
     }
 
     [Fact]
-    public void KeysAddAnItemAndRaiseEveryIcon()
+    public void KeysAddAnItemSaveAndLoadItAndRaiseEveryIcon()
     {
-        Run("click Test Hangar", "key A");
+        Run("click Test Hangar", "key A", "key Y", "key U");
         Item added = Object.FindObjectsOfType<Item>().Single();
         int count = added._Count;
         Assert.InRange(count, 1, 9);
+        Assert.Contains("\"_Counts\":" + count, Saved("savedGames.gd"));
         Run("key F");
         Assert.Equal(count + 1, added._Count);
+    }
+
+    [Fact]
+    public void DropsAboveTheCapAreCutToIt()
+    {
+        Drops("0.gd", "[{\"_Ids\":8,\"_Counts\":103}]");
+        Run("click Test Hangar");
+        Assert.Equal(100, Icon("Tank01")._Count);
+        Assert.Contains("\"_Counts\":100", Saved("savedGames.gd"));
     }
 
     [Fact]

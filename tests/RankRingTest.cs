@@ -38,4 +38,15 @@ public class RankRingTest : GameTest
         Assert.Equal("2", Text("count_case_krug"));
         Assert.Equal(0.1f, GameObject.Find("circlebar").GetComponent<Image>().fillAmount, 4);
     }
+
+    [Fact]
+    public void ARebuyCountsOnTheRingAndTheTitleStillComesOnceItIsFull()
+    {
+        Run("click Ggg Buy_WoWs", "click Generator_wows RebuyWoWS", "click Generator_wows Home");
+        Assert.Equal("2", Text("count_case_krug"));
+        Fill(19);
+        Assert.Equal("", Text("achievment"));
+        Fill(1);
+        Assert.Equal("Sucker", Text("achievment"));
+    }
 }

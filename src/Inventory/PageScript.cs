@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Newtonsoft.Json;
 using System.IO;
@@ -65,8 +66,7 @@ namespace Inventory
                 {
 
                     LoadObject(_IconsObj, ItemsAdd[i]._Ids, ItemsAdd[i]._Counts, ItemsAdd[i]._TagCountrys);
-                    // TankCount is rewritten from _VechicleCount, which nothing here changes, so
-                    // it stays 0 unless set in the Inspector.
+                    _VechicleCount = ItemsAdd.Sum(s => s._Counts);
                     PlayerPrefs.SetInt("TankCount", _VechicleCount);
                 }
                 int VecCount = PlayerPrefs.GetInt("TankCount");
@@ -99,6 +99,7 @@ namespace Inventory
                     {
 
                         AddItemOnPage(_IconsObj, ItemAdds[s]._Ids, ItemAdds[s]._Counts);
+                        _VechicleCount = ItemsAdd.Sum(a => a._Counts);
                         PlayerPrefs.SetInt("TankCount", _VechicleCount);
                     }
                     int VecCount = PlayerPrefs.GetInt("TankCount");
@@ -133,7 +134,12 @@ namespace Inventory
             }
             if (Input.GetKeyDown(KeyCode.U))
             {
+                // Loading builds every icon anew and deletes the save, so the old icons go first and
+                // the save is written again, as in Start.
+                foreach (ItemOnPage icon in _Pages._IconsOnPage) Destroy(icon._ObjIcons);
+                _Pages._IconsOnPage.Clear();
                 LoadInventory();
+                SaveInventory();
             }
             if (Input.GetKeyDown(KeyCode.H))
             {
