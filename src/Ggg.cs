@@ -34,7 +34,7 @@ public class Ggg : MonoBehaviour
     int shipCount;
     string ss;
     int cor;
-    Duuuu gop;
+    Duuuu rankRing;
     int costwows = 28;
     int costwowp = 25;
     // Use this for initialization
@@ -52,7 +52,7 @@ public class Ggg : MonoBehaviour
 
         balance = PlayerPrefs.GetInt("balance");
 
-        gop = GameObject.Find("ButtonClick").GetComponent<Duuuu>();
+        rankRing = GameObject.Find("ButtonClick").GetComponent<Duuuu>();
 
         // On the first run the 400 grant replaces the balance read above. Later runs keep their
         // saved balance.
@@ -90,8 +90,7 @@ public class Ggg : MonoBehaviour
     }
     public void Buy_WoWs()
     {
-        // The 28 matches costwows. Keep them equal, or the check and the deduction disagree.
-        if (balance < 28)
+        if (balance < costwows)
         {
             buy1.text = "Not enough coins";
         }
@@ -103,15 +102,14 @@ public class Ggg : MonoBehaviour
             PlayerPrefs.SetInt("balance", balance);
             rashod = rashod + costwows;
             PlayerPrefs.SetInt("rashod", rashod);
-            gop.Fill();
+            rankRing.Fill();
 
             SceneManager.LoadScene("wows");
         }
     }
     public void BWoWP()
     {
-        // The 25 matches costwowp.
-        if (balance < 25)
+        if (balance < costwowp)
         {
             buy2.text = "Not enough coins";
         }
@@ -121,7 +119,7 @@ public class Ggg : MonoBehaviour
             PlayerPrefs.SetInt("balance", balance);
             rashod = rashod + costwowp;
             PlayerPrefs.SetInt("rashod", rashod);
-            gop.Fill();
+            rankRing.Fill();
 
             SceneManager.LoadScene("case_wowp");
         }
