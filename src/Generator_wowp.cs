@@ -155,7 +155,7 @@ public class Generator_wowp : MonoBehaviour
         speed = Random.Range(60.3f, 61.0f);
         for (int i = 0; i < d; i++)
         {
-            arrays = Instantiate(array[Random.Range(0, 11)], new Vector3(xx, yy, 0), Quaternion.identity) as GameObject;
+            arrays = Instantiate(array[Random.Range(0, 11)], new Vector3(xx, yy, 0), Quaternion.identity);
             arrays.transform.parent = transform;
             xx = xx + stepX;
         }

@@ -155,7 +155,7 @@ public class Generator_wows : MonoBehaviour
         {
             // The upper bound 10 is exclusive, giving prefabs 0 to 9, and every slot must be
             // assigned.
-            arrays = Instantiate(array[Random.Range(0, 10)], new Vector3(xx, yy, 0), Quaternion.identity) as GameObject;
+            arrays = Instantiate(array[Random.Range(0, 10)], new Vector3(xx, yy, 0), Quaternion.identity);
             arrays.transform.parent = transform;
             // Items sit at x = 70, 76.2, …, 497.8. xx is not reset, but reloading the scene starts
             // a fresh strip at 70.

@@ -34,7 +34,7 @@ public class OnTrigger : MonoBehaviour
         {
             // The tagged ItemAddScene collects dropped ships so the hangar scene can load them
             // from its save file.
-            Item = GameObject.FindGameObjectWithTag("lol").gameObject.GetComponent<ItemAddScene>();
+            Item = GameObject.FindGameObjectWithTag("lol").GetComponent<ItemAddScene>();
             spriteRenderer = GameObject.Find("/Canvas/Sprite").GetComponent<SpriteRenderer>();
             Ten = GameObject.Find("/Canvas_one/Ten");
             Ten.SetActive(false);

@@ -38,7 +38,7 @@ public class Payobj : MonoBehaviour
         {
             // int.Parse throws on input that is not a number.
             int a = int.Parse(inp.textComponent.text);
-            if (a > int.Parse(PlayerPrefs.GetInt("Count").ToString()))
+            if (a > PlayerPrefs.GetInt("Count"))
             {
                 inp.text = PlayerPrefs.GetInt("Count").ToString();
             }
@@ -102,7 +102,7 @@ public class Payobj : MonoBehaviour
         int a = int.Parse(inp.textComponent.text);
         ItemAddParam Adder = pages.ItemsAdd.Find(s => { return s._Ids == PlayerPrefs.GetInt("ID"); });
         // Larger amounts pay nothing, but the panel still saves and closes.
-        if (a <= int.Parse(PlayerPrefs.GetInt("Count").ToString()))
+        if (a <= PlayerPrefs.GetInt("Count"))
         {
             for (int i = 0; i <= Inventorys._ItemsDatabase._ItemBase.Count - 1; i++)
             {
@@ -115,12 +115,12 @@ public class Payobj : MonoBehaviour
             }
             Adder.AddCount(-int.Parse(inp.textComponent.text));
             ItemOnPage MyIconObj2 = pages._Pages._IconsOnPage.Find(r => { return r._IdIcons == PlayerPrefs.GetInt("ID"); });
-            MyIconObj2._ObjIcons.gameObject.GetComponent<Inventory.Item>().AddCount(-int.Parse(inp.textComponent.text));
+            MyIconObj2._ObjIcons.GetComponent<Inventory.Item>().AddCount(-int.Parse(inp.textComponent.text));
             // Drops the icon and the entry once the count reaches zero, so the hangar never holds
             // empty entries.
             if (Adder._Counts <= 0)
             {
-                Destroy(MyIconObj2._ObjIcons.gameObject);
+                Destroy(MyIconObj2._ObjIcons);
                 pages._Pages._IconsOnPage.Remove(MyIconObj2);
                 pages.ItemsAdd.Remove(Adder);
             }

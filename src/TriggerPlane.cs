@@ -61,7 +61,7 @@ public class TriggerPlane : MonoBehaviour
     {
         // Needs an object tagged "lol" that carries ItemAddScene. If either is missing, Start
         // throws and the later reveal steps never run.
-        Item = GameObject.FindGameObjectWithTag("lol").gameObject.GetComponent<ItemAddScene>();
+        Item = GameObject.FindGameObjectWithTag("lol").GetComponent<ItemAddScene>();
         spriteRenderer = GameObject.Find("/Canvas/Sprite").GetComponent<SpriteRenderer>();
         Ten = GameObject.Find("/Canvas_one/Ten");
         // Hidden at start so it only appears when Spriter reveals the prize.

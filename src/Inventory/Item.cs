@@ -31,7 +31,7 @@ namespace Inventory
 
         public void SetTexture()
         {
-            ItemDataBaseScript items = GameObject.FindGameObjectWithTag("Inventory").gameObject.GetComponent<ItemDataBaseScript>();
+            ItemDataBaseScript items = GameObject.FindGameObjectWithTag("Inventory").GetComponent<ItemDataBaseScript>();
             for (int i = 0; i <= items._ItemsDatabase._ItemBase.Count - 1; i++)
             {
                 if (items._ItemsDatabase._ItemBase[i]._IdItem == _Id)
@@ -50,7 +50,7 @@ namespace Inventory
         {
             PlayerPrefs.SetInt("ID", _Id);
             PlayerPrefs.SetInt("Count", _Count);
-            GameObject canvasHome = GameObject.FindGameObjectWithTag("Pages").gameObject;
+            GameObject canvasHome = GameObject.FindGameObjectWithTag("Pages");
             canvasHome.GetComponent<Payobj>().dropOn();
         }
         public void SetParam()
@@ -77,8 +77,7 @@ namespace Inventory
 
         public int GetCount(int s)
         {
-           s = _Count;
-            return s;
+            return _Count;
         }
         public void SetCountObj(int counts)
         {

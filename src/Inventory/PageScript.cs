@@ -81,7 +81,7 @@ namespace Inventory
                         ItemsAdd[item].AddCount(-Chi);
                         // Uses the same index for the icon list and the save list, which only
                         // lines up while both are built in the same order.
-                        _Pages._IconsOnPage[item]._ObjIcons.gameObject.GetComponent<Item>().AddCount(-Chi);
+                        _Pages._IconsOnPage[item]._ObjIcons.GetComponent<Item>().AddCount(-Chi);
                     }
                 }
                 File.Delete(Application.persistentDataPath + "/savedGames.gd");
@@ -112,7 +112,7 @@ namespace Inventory
                         if (ItemsAdd[item]._Counts > Chi)
                         {
                             ItemsAdd[item].AddCount(-Chi);
-                            _Pages._IconsOnPage[item]._ObjIcons.gameObject.GetComponent<Item>().AddCount(-Chi);
+                            _Pages._IconsOnPage[item]._ObjIcons.GetComponent<Item>().AddCount(-Chi);
                         }
                     }
                     Debug.Log("Saved : " + Application.persistentDataPath + "/" + i + ".gd");
@@ -150,7 +150,7 @@ namespace Inventory
 
         void LoadObject(GameObject obj, int ids, int counte, int TagCount)
         {
-            GameObject icons = (GameObject)Instantiate(obj, transform.position, transform.rotation);
+            GameObject icons = Instantiate(obj, transform.position, transform.rotation);
             // String concatenation, so a count of 2 gives "Tank21", not "Tank3".
             icons.name = "Tank" + _Pages._IconsOnPage.Count + 1;
             icons.GetComponent<Item>()._TagCountry = TagCount;
@@ -172,13 +172,13 @@ namespace Inventory
             {
 
                 // Changes the icon and the saved count together so they stay equal.
-                MyIconObj2._ObjIcons.gameObject.GetComponent<Item>().AddCount(countse);
+                MyIconObj2._ObjIcons.GetComponent<Item>().AddCount(countse);
                 Adder.AddCount(countse);
             }
             else
             {
 
-                GameObject icons = (GameObject)Instantiate(Item, transform.position, transform.rotation);
+                GameObject icons = Instantiate(Item, transform.position, transform.rotation);
                 icons.name = "Tank" + _Pages._IconsOnPage.Count + 1;
                 icons.GetComponent<Item>()._Id = Id;
                 icons.GetComponent<Item>()._Count = countse;
