@@ -46,10 +46,10 @@ public class Generator_wowp : MonoBehaviour
     float yy = -0.2f;
     float xx = 70f;
     float stepX = 6.2f;
-    int c; /// new add!!!! kol popitok otkritiy kejsov
+    int c;
     int an;
     int f;
-    int generator; /// new add!!!! menyaet reklamu interstitial
+    int generator;
     huo ad;
     private void Start()
     {
@@ -88,7 +88,7 @@ public class Generator_wowp : MonoBehaviour
         refresh.SetActive(true);
         // Tries the video ad on every fifth opening. The count resets even when no ad was ready,
         // so a missed ad is skipped.
-        if (generator == 4) /// new add!!!! menyaet reklamu interstitial
+        if (generator == 4)
         {
             if (Advertisement.IsReady("video"))
             {
@@ -123,9 +123,9 @@ public class Generator_wowp : MonoBehaviour
         {
             return;
         }
-        balance = balance - costwowp; /// new add!!!! rebuy pokupaet esche odin kejs
+        balance = balance - costwowp;
         PlayerPrefs.SetInt("balance", balance);
-        rashod = rashod + costwowp; /// new add!!!! rebuy v rashod dobavlaet novie dengi
+        rashod = rashod + costwowp;
         PlayerPrefs.SetInt("rashod", rashod);
         c = c + 1;
         PlayerPrefs.SetInt("counter", c);

@@ -39,13 +39,13 @@ public class Generator_wows : MonoBehaviour
     GameObject rebuy;
     GameObject Panel_priz;
     public Text balance_text;
-    int generator; /// new add!!!! menyaet reklamu interstitial
+    int generator;
     private InterstitialAd interstitial;
     private BannerView bannerView;
     float yy = -0.2f;
     float xx = 70f;
     float stepX = 6.2f;
-    int c; /// new add!!!! kol popitok otkritiy kejsov
+    int c;
     int an;
     int f;
     huo ad;
@@ -86,7 +86,7 @@ public class Generator_wows : MonoBehaviour
         refresh.SetActive(true);
         // The ad slot comes when the stored count is 4, which is every fifth opening. An unready
         // ad is dropped, not deferred.
-        if (generator == 4) /// new add!!!! menyaet reklamu interstitial
+        if (generator == 4)
         {
             if (Advertisement.IsReady("video"))
             {
@@ -107,15 +107,15 @@ public class Generator_wows : MonoBehaviour
             Debug.Log("generator" + generator);
         }
     }
-    public void Refresher() /// new add!!!! knopka restart "refresh"
+    public void Refresher()
     {
         SceneManager.LoadScene("1");
     }
-    public void Home() /// new add!!!! knopka resturitsa na 1 stranicu
+    public void Home()
     {
         SceneManager.LoadScene("1");
     }
-    public void RebuyWoWS() /// new add!!!! rebuy (kupit esche podi kejs)
+    public void RebuyWoWS()
     {
         // Charges 28 per rebuy. Saving happens before LoadScene because the reload discards this
         // component's fields.
@@ -123,9 +123,9 @@ public class Generator_wows : MonoBehaviour
         {
             return;
         }
-        balance = balance - costwows; /// new add!!!! rebuy pokupaet esche odin kejs
+        balance = balance - costwows;
         PlayerPrefs.SetInt("balance", balance);
-        rashod = rashod + costwows; /// new add!!!! rebuy v rashod dobavlaet novie dengi
+        rashod = rashod + costwows;
         PlayerPrefs.SetInt("rashod", rashod);
         c = c + 1;
         PlayerPrefs.SetInt("counter", c);
