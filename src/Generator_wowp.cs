@@ -16,7 +16,7 @@ public class Generator_wowp : MonoBehaviour
     /// slots must be set.
     /// </summary>
     public GameObject[] array = new GameObject[11]; 
-    private int d = 70;
+    private int crateCount = 70;
     public float speed;
     private float Height;
     private float bal;
@@ -29,7 +29,7 @@ public class Generator_wowp : MonoBehaviour
     private int costwows = 28;
     private int costwowp = 25;
     bool cheeeeeer;
-    GameObject arrays;
+    GameObject crate;
     GameObject ukaz;
     GameObject Group;
     GameObject Button;
@@ -46,7 +46,7 @@ public class Generator_wowp : MonoBehaviour
     float yy = -0.2f;
     float xx = 70f;
     float stepX = 6.2f;
-    int c;
+    int counter;
     int an;
     int f;
     int generator;
@@ -56,7 +56,7 @@ public class Generator_wowp : MonoBehaviour
         generator = PlayerPrefs.GetInt("generator");
         balance = PlayerPrefs.GetInt ("balance");
         rashod = PlayerPrefs.GetInt("rashod");
-        c = PlayerPrefs.GetInt("counter");
+        counter = PlayerPrefs.GetInt("counter");
         // N1 with uk-UA shows one decimal, a decimal comma and space-grouped thousands, so 1234
         // becomes 1 234,0.
         balance_text.text = balance.ToString("N1", CultureInfo.CreateSpecificCulture("uk-UA"));
@@ -127,8 +127,8 @@ public class Generator_wowp : MonoBehaviour
         PlayerPrefs.SetInt("balance", balance);
         rashod = rashod + costwowp;
         PlayerPrefs.SetInt("rashod", rashod);
-        c = c + 1;
-        PlayerPrefs.SetInt("counter", c);
+        counter = counter + 1;
+        PlayerPrefs.SetInt("counter", counter);
         SceneManager.LoadScene("case_wowp");
     }
 
@@ -153,10 +153,10 @@ public class Generator_wowp : MonoBehaviour
         // At 7 units/s² deceleration the strip travels v²/14, from 259.7 to 265.8 units. That
         // spread is about one 6.2-unit item.
         speed = Random.Range(60.3f, 61.0f);
-        for (int i = 0; i < d; i++)
+        for (int i = 0; i < crateCount; i++)
         {
-            arrays = Instantiate(array[Random.Range(0, 11)], new Vector3(xx, yy, 0), Quaternion.identity);
-            arrays.transform.parent = transform;
+            crate = Instantiate(array[Random.Range(0, 11)], new Vector3(xx, yy, 0), Quaternion.identity);
+            crate.transform.parent = transform;
             xx = xx + stepX;
         }
         Debug.Log(speed);

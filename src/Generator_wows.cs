@@ -13,7 +13,7 @@ using System.Globalization;
 public class Generator_wows : MonoBehaviour
 {
     public GameObject[] array = new GameObject[10];
-    private int d = 70;
+    private int crateCount = 70;
     public float speed;
     private float Height;
     private float bal;
@@ -26,7 +26,7 @@ public class Generator_wows : MonoBehaviour
     private int costwows = 28;
     private int costwowp = 25;
     bool cheeeeeer;
-    GameObject arrays;
+    GameObject crate;
     GameObject ukaz;
     GameObject Group;
     GameObject Button;
@@ -45,7 +45,7 @@ public class Generator_wows : MonoBehaviour
     float yy = -0.2f;
     float xx = 70f;
     float stepX = 6.2f;
-    int c;
+    int counter;
     int an;
     int f;
     huo ad;
@@ -56,7 +56,7 @@ public class Generator_wows : MonoBehaviour
         generator = PlayerPrefs.GetInt("generator");
         balance = PlayerPrefs.GetInt ("balance");
         rashod = PlayerPrefs.GetInt("rashod");
-        c = PlayerPrefs.GetInt("counter");
+        counter = PlayerPrefs.GetInt("counter");
 		balance_text.text = balance.ToString("N1", CultureInfo.CreateSpecificCulture("uk-UA"));
         ukaz = GameObject.Find("ukazat");
         ukaz.SetActive(false);
@@ -127,8 +127,8 @@ public class Generator_wows : MonoBehaviour
         PlayerPrefs.SetInt("balance", balance);
         rashod = rashod + costwows;
         PlayerPrefs.SetInt("rashod", rashod);
-        c = c + 1;
-        PlayerPrefs.SetInt("counter", c);
+        counter = counter + 1;
+        PlayerPrefs.SetInt("counter", counter);
         SceneManager.LoadScene("wows");
     }
 
@@ -151,12 +151,12 @@ public class Generator_wows : MonoBehaviour
         Canvas_one.SetActive(true);
         Canvas_one_polosa.SetActive(true);
         speed = Random.Range(60.3f, 61.0f);
-        for (int i = 0; i < d; i++)
+        for (int i = 0; i < crateCount; i++)
         {
             // The upper bound 10 is exclusive, giving prefabs 0 to 9, and every slot must be
             // assigned.
-            arrays = Instantiate(array[Random.Range(0, 10)], new Vector3(xx, yy, 0), Quaternion.identity);
-            arrays.transform.parent = transform;
+            crate = Instantiate(array[Random.Range(0, 10)], new Vector3(xx, yy, 0), Quaternion.identity);
+            crate.transform.parent = transform;
             // Items sit at x = 70, 76.2, …, 497.8. xx is not reset, but reloading the scene starts
             // a fresh strip at 70.
             xx = xx + stepX;
