@@ -16,16 +16,16 @@ public class ItemAddScene : MonoBehaviour
     }
     void Start()
     {
-        List<ItemAddParam> Additems = new List<ItemAddParam>();
+        List<ItemAddParam> drops = new List<ItemAddParam>();
         // Reloads unread drops left over from an earlier session, then deletes the file so they
         // are not counted twice.
         if (File.Exists(Application.persistentDataPath + "/" + NumberSaveFile + ".gd"))
         {
             string json = File.ReadAllText(Application.persistentDataPath + "/" + NumberSaveFile + ".gd");
-            Additems = JsonConvert.DeserializeObject<List<ItemAddParam>>(json) ?? new List<ItemAddParam>();
-            for (int i = 0; i < Additems.Count; i++)
+            drops = JsonConvert.DeserializeObject<List<ItemAddParam>>(json) ?? new List<ItemAddParam>();
+            for (int i = 0; i < drops.Count; i++)
             {
-                AddItem(Additems[i]._Ids, Additems[i]._Counts);
+                AddItem(drops[i]._Ids, drops[i]._Counts);
             }
             Debug.Log("Saved : " + Application.persistentDataPath + "/" + NumberSaveFile + ".gd");
             File.Delete(Application.persistentDataPath + "/" + NumberSaveFile + ".gd");
@@ -46,16 +46,16 @@ public class ItemAddScene : MonoBehaviour
     /// </summary>
     public void Load()
     {
-        List<ItemAddParam> Additems = new List<ItemAddParam>();
+        List<ItemAddParam> drops = new List<ItemAddParam>();
         for (int i = 0; i < 3; i++)
         {
             if (File.Exists(Application.persistentDataPath + "/" + i + ".gd"))
             {
                 string json = File.ReadAllText(Application.persistentDataPath + "/" + i + ".gd");
-                Additems = JsonConvert.DeserializeObject<List<ItemAddParam>>(json) ?? new List<ItemAddParam>();
-                for (int s = 0; s < Additems.Count; s++)
+                drops = JsonConvert.DeserializeObject<List<ItemAddParam>>(json) ?? new List<ItemAddParam>();
+                for (int s = 0; s < drops.Count; s++)
                 {
-                    AddItem(Additems[s]._Ids, Additems[s]._Counts);
+                    AddItem(drops[s]._Ids, drops[s]._Counts);
                 }
                 Debug.Log("Saved : " + Application.persistentDataPath + "/" + i + ".gd");
             }
@@ -67,11 +67,11 @@ public class ItemAddScene : MonoBehaviour
     public void AddItem(int Id, int Count)
     {
 
-        ItemAddParam Adder = Adds.Find(r => { return r._Ids == Id; });
+        ItemAddParam entry = Adds.Find(r => { return r._Ids == Id; });
 
-        if (Adder != null)
+        if (entry != null)
         {
-            Adder.AddCount(Count);
+            entry.AddCount(Count);
         }
         else
         {

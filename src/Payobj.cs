@@ -37,15 +37,15 @@ public class Payobj : MonoBehaviour
         if (!string.IsNullOrEmpty(inp.textComponent.text))
         {
             // int.Parse throws on input that is not a number.
-            int a = int.Parse(inp.textComponent.text);
-            if (a > PlayerPrefs.GetInt("Count"))
+            int amount = int.Parse(inp.textComponent.text);
+            if (amount > PlayerPrefs.GetInt("Count"))
             {
                 inp.text = PlayerPrefs.GetInt("Count").ToString();
             }
-            if (a < 1)
+            if (amount < 1)
             {
-                a = 1;
-                inp.text = a.ToString();
+                amount = 1;
+                inp.text = amount.ToString();
             }
         }
     }
@@ -86,43 +86,43 @@ public class Payobj : MonoBehaviour
     public void UpdatePay()
     {
         // Text that is not a number yet, such as a lone minus sign, counts as 0.
-        int.TryParse(inp.textComponent.text, out int a);
+        int.TryParse(inp.textComponent.text, out int amount);
 
         for (int i = 0; i <= Inventorys._ItemsDatabase._ItemBase.Count - 1; i++)
         {
             if (Inventorys._ItemsDatabase._ItemBase[i]._IdItem == PlayerPrefs.GetInt("ID"))
             {
                 
-                payText.text = "x" + Inventorys._ItemsDatabase._ItemBase[i]._Value + " = " + a * Inventorys._ItemsDatabase._ItemBase[i]._Value;
+                payText.text = "x" + Inventorys._ItemsDatabase._ItemBase[i]._Value + " = " + amount * Inventorys._ItemsDatabase._ItemBase[i]._Value;
             }
         }
     }
     public void Pay()
     {
-        int a = int.Parse(inp.textComponent.text);
-        ItemAddParam Adder = pages.ItemsAdd.Find(s => { return s._Ids == PlayerPrefs.GetInt("ID"); });
+        int amount = int.Parse(inp.textComponent.text);
+        ItemAddParam entry = pages.ItemsAdd.Find(s => { return s._Ids == PlayerPrefs.GetInt("ID"); });
         // Larger amounts pay nothing, but the panel still saves and closes.
-        if (a <= PlayerPrefs.GetInt("Count"))
+        if (amount <= PlayerPrefs.GetInt("Count"))
         {
             for (int i = 0; i <= Inventorys._ItemsDatabase._ItemBase.Count - 1; i++)
             {
                 if (Inventorys._ItemsDatabase._ItemBase[i]._IdItem == PlayerPrefs.GetInt("ID"))
                 {
-                    int a1 = int.Parse(inp.textComponent.text) * Inventorys._ItemsDatabase._ItemBase[i]._Value;
-                    UpdateMoney(a1);
-                    Debug.Log(a1);
+                    int earned = amount * Inventorys._ItemsDatabase._ItemBase[i]._Value;
+                    UpdateMoney(earned);
+                    Debug.Log(earned);
                 }
             }
-            Adder.AddCount(-int.Parse(inp.textComponent.text));
-            ItemOnPage MyIconObj2 = pages._Pages._IconsOnPage.Find(r => { return r._IdIcons == PlayerPrefs.GetInt("ID"); });
-            MyIconObj2._ObjIcons.GetComponent<Inventory.Item>().AddCount(-int.Parse(inp.textComponent.text));
+            entry.AddCount(-amount);
+            ItemOnPage iconOnPage = pages._Pages._IconsOnPage.Find(r => { return r._IdIcons == PlayerPrefs.GetInt("ID"); });
+            iconOnPage._ObjIcons.GetComponent<Inventory.Item>().AddCount(-amount);
             // Drops the icon and the entry once the count reaches zero, so the hangar never holds
             // empty entries.
-            if (Adder._Counts <= 0)
+            if (entry._Counts <= 0)
             {
-                Destroy(MyIconObj2._ObjIcons);
-                pages._Pages._IconsOnPage.Remove(MyIconObj2);
-                pages.ItemsAdd.Remove(Adder);
+                Destroy(iconOnPage._ObjIcons);
+                pages._Pages._IconsOnPage.Remove(iconOnPage);
+                pages.ItemsAdd.Remove(entry);
             }
         }
         

@@ -50,8 +50,8 @@ namespace Inventory
         {
             PlayerPrefs.SetInt("ID", _Id);
             PlayerPrefs.SetInt("Count", _Count);
-            GameObject canvasHome = GameObject.FindGameObjectWithTag("Pages");
-            canvasHome.GetComponent<Payobj>().dropOn();
+            GameObject pages = GameObject.FindGameObjectWithTag("Pages");
+            pages.GetComponent<Payobj>().dropOn();
         }
         public void SetParam()
         {

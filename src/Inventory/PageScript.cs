@@ -14,13 +14,13 @@ public class ItemAddParam
     public int _Ids;
     public int _Counts;
     public int _TagCountrys;
-    public ItemAddParam(int ids, int Counts)
+    public ItemAddParam(int ids, int counts)
     {
-        _Ids = ids; _Counts = Counts;
+        _Ids = ids; _Counts = counts;
     }
-    public void AddCount(int County)
+    public void AddCount(int count)
     {
-        _Counts += County;
+        _Counts += count;
     }
 
 }
@@ -56,7 +56,7 @@ namespace Inventory
 
         public void LoadInventory()
         {
-            List<ItemAddParam> ItemAdds = new List<ItemAddParam>();
+            List<ItemAddParam> drops = new List<ItemAddParam>();
             if (File.Exists(Application.persistentDataPath + "/savedGames.gd"))
             {
                 string json = File.ReadAllText(Application.persistentDataPath + "/savedGames.gd");
@@ -74,14 +74,14 @@ namespace Inventory
                 // holds more than the excess. Example: cap 10, total 13 cuts 3.
                 if (VecCount > _MaxVechicleCount)
                 {
-                    int Chi = VecCount - _MaxVechicleCount;
-                    int item = Random.Range(0, ItemsAdd.Count);
-                    if (ItemsAdd[item]._Counts > Chi)
+                    int excess = VecCount - _MaxVechicleCount;
+                    int index = Random.Range(0, ItemsAdd.Count);
+                    if (ItemsAdd[index]._Counts > excess)
                     {
-                        ItemsAdd[item].AddCount(-Chi);
+                        ItemsAdd[index].AddCount(-excess);
                         // Uses the same index for the icon list and the save list, which only
                         // lines up while both are built in the same order.
-                        _Pages._IconsOnPage[item]._ObjIcons.GetComponent<Item>().AddCount(-Chi);
+                        _Pages._IconsOnPage[index]._ObjIcons.GetComponent<Item>().AddCount(-excess);
                     }
                 }
                 File.Delete(Application.persistentDataPath + "/savedGames.gd");
@@ -94,25 +94,25 @@ namespace Inventory
                 if (File.Exists(Application.persistentDataPath + "/" + i + ".gd"))
                 {
                     string json = File.ReadAllText(Application.persistentDataPath + "/" + i + ".gd");
-                    ItemAdds = JsonConvert.DeserializeObject<List<ItemAddParam>>(json) ?? new List<ItemAddParam>();
-                    for (int s = 0; s < ItemAdds.Count; s++)
+                    drops = JsonConvert.DeserializeObject<List<ItemAddParam>>(json) ?? new List<ItemAddParam>();
+                    for (int s = 0; s < drops.Count; s++)
                     {
 
-                        AddItemOnPage(_IconsObj, ItemAdds[s]._Ids, ItemAdds[s]._Counts);
+                        AddItemOnPage(_IconsObj, drops[s]._Ids, drops[s]._Counts);
                         _VechicleCount = ItemsAdd.Sum(a => a._Counts);
                         PlayerPrefs.SetInt("TankCount", _VechicleCount);
                     }
                     int VecCount = PlayerPrefs.GetInt("TankCount");
                     if (VecCount > _MaxVechicleCount)
                     {
-                        int Chi = VecCount - _MaxVechicleCount;
+                        int excess = VecCount - _MaxVechicleCount;
                         // The random pick is taken over ItemsAdd, so an empty inventory gives
                         // index 0 on an empty list.
-                        int item = Random.Range(0, ItemsAdd.Count);
-                        if (ItemsAdd[item]._Counts > Chi)
+                        int index = Random.Range(0, ItemsAdd.Count);
+                        if (ItemsAdd[index]._Counts > excess)
                         {
-                            ItemsAdd[item].AddCount(-Chi);
-                            _Pages._IconsOnPage[item]._ObjIcons.GetComponent<Item>().AddCount(-Chi);
+                            ItemsAdd[index].AddCount(-excess);
+                            _Pages._IconsOnPage[index]._ObjIcons.GetComponent<Item>().AddCount(-excess);
                         }
                     }
                     Debug.Log("Saved : " + Application.persistentDataPath + "/" + i + ".gd");
@@ -148,44 +148,44 @@ namespace Inventory
 
         }
 
-        void LoadObject(GameObject obj, int ids, int counte, int TagCount)
+        void LoadObject(GameObject iconPrefab, int id, int count, int tagCountry)
         {
-            GameObject icons = Instantiate(obj, transform.position, transform.rotation);
+            GameObject icon = Instantiate(iconPrefab, transform.position, transform.rotation);
             // String concatenation, so a count of 2 gives "Tank21", not "Tank3".
-            icons.name = "Tank" + _Pages._IconsOnPage.Count + 1;
-            icons.GetComponent<Item>()._TagCountry = TagCount;
-            icons.GetComponent<Item>()._Id = ids;
-            icons.GetComponent<Item>().SetCountObj(counte);
-            icons.GetComponent<Item>().SetTexture();
-            icons.transform.SetParent(_PageTransfo.transform);
-            _Pages._IconsOnPage.Add(new ItemOnPage(icons, ids));
+            icon.name = "Tank" + _Pages._IconsOnPage.Count + 1;
+            icon.GetComponent<Item>()._TagCountry = tagCountry;
+            icon.GetComponent<Item>()._Id = id;
+            icon.GetComponent<Item>().SetCountObj(count);
+            icon.GetComponent<Item>().SetTexture();
+            icon.transform.SetParent(_PageTransfo.transform);
+            _Pages._IconsOnPage.Add(new ItemOnPage(icon, id));
         }
-        public void AddItemOnPage(GameObject Item, int Id, int countse)
+        public void AddItemOnPage(GameObject iconPrefab, int Id, int count)
         {
 
-            ItemAddParam Adder = ItemsAdd.Find(s => { return s._Ids == Id; });
+            ItemAddParam entry = ItemsAdd.Find(s => { return s._Ids == Id; });
             // ItemOnPage is a struct, so a failed Find returns a default with a null object.
-            ItemOnPage MyIconObj2 = _Pages._IconsOnPage.Find(r => { return r._IdIcons == Id; });
+            ItemOnPage iconOnPage = _Pages._IconsOnPage.Find(r => { return r._IdIcons == Id; });
 
 
-            if (Adder != null)
+            if (entry != null)
             {
 
                 // Changes the icon and the saved count together so they stay equal.
-                MyIconObj2._ObjIcons.GetComponent<Item>().AddCount(countse);
-                Adder.AddCount(countse);
+                iconOnPage._ObjIcons.GetComponent<Item>().AddCount(count);
+                entry.AddCount(count);
             }
             else
             {
 
-                GameObject icons = Instantiate(Item, transform.position, transform.rotation);
-                icons.name = "Tank" + _Pages._IconsOnPage.Count + 1;
-                icons.GetComponent<Item>()._Id = Id;
-                icons.GetComponent<Item>()._Count = countse;
-                icons.GetComponent<Item>().SetTexture();
-                icons.transform.SetParent(_PageTransfo.transform);
-                _Pages._IconsOnPage.Add(new ItemOnPage(icons, Id));
-                ItemsAdd.Add(new ItemAddParam(Id, countse));
+                GameObject icon = Instantiate(iconPrefab, transform.position, transform.rotation);
+                icon.name = "Tank" + _Pages._IconsOnPage.Count + 1;
+                icon.GetComponent<Item>()._Id = Id;
+                icon.GetComponent<Item>()._Count = count;
+                icon.GetComponent<Item>().SetTexture();
+                icon.transform.SetParent(_PageTransfo.transform);
+                _Pages._IconsOnPage.Add(new ItemOnPage(icon, Id));
+                ItemsAdd.Add(new ItemAddParam(Id, count));
             }
         }
     }
