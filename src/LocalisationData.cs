@@ -21,11 +21,11 @@ public class LocalisationData
         GameObject[] localisationObjects = GameObject.FindObjectsOfType<GameObject>();
         for (int index = 0; index < localisationObjects.Length; index++)
         {
-            foreach (var var in data)
+            foreach (var entry in data)
             {
-                if (localisationObjects[index].name == var.Key)
+                if (localisationObjects[index].name == entry.Key)
                 {
-                    localisationObjects[index].GetComponent<Text>().text = (string)data[var.Key][languageTag];
+                    localisationObjects[index].GetComponent<Text>().text = (string)data[entry.Key][languageTag];
                 }
             }
         }
