@@ -26,7 +26,7 @@ public class OnTrigger : MonoBehaviour
     GameObject Ten;
     public AudioClip priz;
     AudioSource audio;
-    private ItemAddScene Item;
+    private ItemAddScene itemAddScene;
     public Text count_tech_text;
     int shipCount;
     int samoletCount;
@@ -34,7 +34,7 @@ public class OnTrigger : MonoBehaviour
         {
             // The tagged ItemAddScene collects dropped ships so the hangar scene can load them
             // from its save file.
-            Item = GameObject.FindGameObjectWithTag("lol").GetComponent<ItemAddScene>();
+            itemAddScene = GameObject.FindGameObjectWithTag("lol").GetComponent<ItemAddScene>();
             spriteRenderer = GameObject.Find("/Canvas/Sprite").GetComponent<SpriteRenderer>();
             Ten = GameObject.Find("/Canvas_one/Ten");
             Ten.SetActive(false);
@@ -59,78 +59,78 @@ public class OnTrigger : MonoBehaviour
         {
             spriteRenderer.sprite = Murmansk;
             shipCount += 1;
-            Item.AddItem(8, 1);
-            Item.Save();
+            itemAddScene.AddItem(8, 1);
+            itemAddScene.Save();
         }
         if (ship == 2)
         {
             spriteRenderer.sprite = Kutuzov;
             shipCount += 1;
-            Item.AddItem(6, 1);
-            Item.Save();
+            itemAddScene.AddItem(6, 1);
+            itemAddScene.Save();
         }
         if (ship == 3)
         {
             spriteRenderer.sprite = Atago;
             shipCount += 1;
-            Item.AddItem(1, 1);
-            Item.Save();
+            itemAddScene.AddItem(1, 1);
+            itemAddScene.Save();
         }
         if (ship == 4)
         {
             spriteRenderer.sprite = Aurora;
             shipCount += 1;
-            Item.AddItem(3, 1);
-            Item.Save();
+            itemAddScene.AddItem(3, 1);
+            itemAddScene.Save();
         }
         if (ship == 5)
         {
             spriteRenderer.sprite = Blyskawica;
             shipCount += 1;
-            Item.AddItem(4, 1);
-            Item.Save();
+            itemAddScene.AddItem(4, 1);
+            itemAddScene.Save();
         }
         if (ship == 6)
         {
             spriteRenderer.sprite = Tirpitz;
             shipCount += 1;
-            Item.AddItem(10, 1);
-            Item.Save();
+            itemAddScene.AddItem(10, 1);
+            itemAddScene.Save();
         }
         if (ship == 7)
         {
             spriteRenderer.sprite = Ishizuchi;
             shipCount += 1;
-            Item.AddItem(5, 1);
-            Item.Save();
+            itemAddScene.AddItem(5, 1);
+            itemAddScene.Save();
         }
         if (ship == 8)
         {
             spriteRenderer.sprite = Texas;
             shipCount += 1;
-            Item.AddItem(9, 1);
-            Item.Save();
+            itemAddScene.AddItem(9, 1);
+            itemAddScene.Save();
         }
         if (ship == 9)
         {
             spriteRenderer.sprite = Molotov;
             shipCount += 1;
-            Item.AddItem(7, 1);
-            Item.Save();
+            itemAddScene.AddItem(7, 1);
+            itemAddScene.Save();
         }
         if (ship == 10)
         {
             spriteRenderer.sprite = Warspite;
             shipCount += 1;
-            Item.AddItem(11, 1);
-            Item.Save();
+            itemAddScene.AddItem(11, 1);
+            itemAddScene.Save();
         }
         if (ship == 11)
         {
             spriteRenderer.sprite = Atlanta;
             shipCount += 1;
-            Item.AddItem(2, 1);
-            Item.Save();
+            itemAddScene.AddItem(2, 1);
+            itemAddScene.Save();
         }
 
         // Only the ship tally changes here; the plane count is written back unchanged.

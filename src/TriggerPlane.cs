@@ -56,12 +56,12 @@ public class TriggerPlane : MonoBehaviour
     private int shipCount;
     private int samoletCount; 
   
-    private ItemAddScene Item;
+    private ItemAddScene itemAddScene;
     void Start()
     {
         // Needs an object tagged "lol" that carries ItemAddScene. If either is missing, Start
         // throws and the later reveal steps never run.
-        Item = GameObject.FindGameObjectWithTag("lol").GetComponent<ItemAddScene>();
+        itemAddScene = GameObject.FindGameObjectWithTag("lol").GetComponent<ItemAddScene>();
         spriteRenderer = GameObject.Find("/Canvas/Sprite").GetComponent<SpriteRenderer>();
         Ten = GameObject.Find("/Canvas_one/Ten");
         // Hidden at start so it only appears when Spriter reveals the prize.
@@ -96,225 +96,225 @@ public class TriggerPlane : MonoBehaviour
         samoletCount ++;
         // Adds one of item 13 and saves straight away, so the prize persists even if the app
         // closes before the count is stored below.
-        Item.AddItem(13, 1); 
-        Item.Save();
+        itemAddScene.AddItem(13, 1); 
+        itemAddScene.Save();
         }
         if (plane == 2)
         {
         spriteRenderer.sprite = BF1110C6;
         samoletCount ++;
-        Item.AddItem(14, 1); 
-        Item.Save();
+        itemAddScene.AddItem(14, 1); 
+        itemAddScene.Save();
         }
         if (plane == 3)
         {
         spriteRenderer.sprite = BSH1;
         samoletCount ++;
-        Item.AddItem(15, 1); 
-        Item.Save();
+        itemAddScene.AddItem(15, 1); 
+        itemAddScene.Save();
         }
         if (plane == 4)
         {
         spriteRenderer.sprite = C714;
         samoletCount ++;
-        Item.AddItem(16, 1); 
-        Item.Save();
+        itemAddScene.AddItem(16, 1); 
+        itemAddScene.Save();
         }
         if (plane == 5)
         {
         spriteRenderer.sprite = AR197;
         samoletCount ++;
-        Item.AddItem(12, 1); 
-        Item.Save();
+        itemAddScene.AddItem(12, 1); 
+        itemAddScene.Save();
         }
         if (plane == 6)
         {
         spriteRenderer.sprite = FW190;
         samoletCount ++;
-        Item.AddItem(17, 1); 
-        Item.Save();
+        itemAddScene.AddItem(17, 1); 
+        itemAddScene.Save();
         }
         if (plane == 7)
         {
         spriteRenderer.sprite = HA137;
         samoletCount ++;
-        Item.AddItem(18, 1); 
-        Item.Save();
+        itemAddScene.AddItem(18, 1); 
+        itemAddScene.Save();
         }
          if (plane == 8)
         {
         spriteRenderer.sprite = I260;
         samoletCount ++;
-        Item.AddItem(19, 1); 
-        Item.Save();
+        itemAddScene.AddItem(19, 1); 
+        itemAddScene.Save();
         }
         if (plane == 9)
         {
         spriteRenderer.sprite = IL2;
         samoletCount ++;
-        Item.AddItem(20, 1); 
-        Item.Save();
+        itemAddScene.AddItem(20, 1); 
+        itemAddScene.Save();
         }
         if (plane == 10)
         {
         spriteRenderer.sprite = J4M;
         samoletCount ++;
-        Item.AddItem(21, 1); 
-        Item.Save();
+        itemAddScene.AddItem(21, 1); 
+        itemAddScene.Save();
         }
         if (plane == 11)
         {
         spriteRenderer.sprite = J8M;
         samoletCount ++;
-        Item.AddItem(22, 1); 
-        Item.Save();
+        itemAddScene.AddItem(22, 1); 
+        itemAddScene.Save();
         }
         if (plane == 12)
         {
         spriteRenderer.sprite = KI43;
         samoletCount ++;
-        Item.AddItem(23, 1); 
-        Item.Save();
+        itemAddScene.AddItem(23, 1); 
+        itemAddScene.Save();
         }
          if (plane == 13)
         {
         spriteRenderer.sprite = KI88;
         samoletCount ++;
-        Item.AddItem(24, 1); 
-        Item.Save();
+        itemAddScene.AddItem(24, 1); 
+        itemAddScene.Save();
         }
         if (plane == 14)
         {
         spriteRenderer.sprite = LA11;
         samoletCount ++;
-        Item.AddItem(25, 1); 
-        Item.Save();
+        itemAddScene.AddItem(25, 1); 
+        itemAddScene.Save();
         }
         if (plane == 15)
         {
         spriteRenderer.sprite = LBSH;
         samoletCount ++;
-        Item.AddItem(26, 1); 
-        Item.Save();
+        itemAddScene.AddItem(26, 1); 
+        itemAddScene.Save();
         }
         if (plane == 16)
         {
         spriteRenderer.sprite = M20;
         samoletCount ++;
-        Item.AddItem(27, 1); 
-        Item.Save();
+        itemAddScene.AddItem(27, 1); 
+        itemAddScene.Save();
         }
         if (plane == 17)
         {
         spriteRenderer.sprite = ME109tl;
         samoletCount ++;
-        Item.AddItem(28, 1); 
-        Item.Save();
+        itemAddScene.AddItem(28, 1); 
+        itemAddScene.Save();
         }
         if (plane == 18)
         {
         spriteRenderer.sprite = ME209;
         samoletCount ++;
-        Item.AddItem(29, 1); 
-        Item.Save();
+        itemAddScene.AddItem(29, 1); 
+        itemAddScene.Save();
         }
         if (plane == 19)
         {
         spriteRenderer.sprite = METEOR;
         samoletCount ++;
-        Item.AddItem(30, 1); 
-        Item.Save();
+        itemAddScene.AddItem(30, 1); 
+        itemAddScene.Save();
         }
         if (plane == 20)
         {
         spriteRenderer.sprite = MUSTANG;
         samoletCount ++;
-        Item.AddItem(31, 1); 
-        Item.Save();
+        itemAddScene.AddItem(31, 1); 
+        itemAddScene.Save();
         }
         if (plane == 21)
         {
         spriteRenderer.sprite = NC1070;
         samoletCount ++;
-        Item.AddItem(32, 1); 
-        Item.Save();
+        itemAddScene.AddItem(32, 1); 
+        itemAddScene.Save();
         }
         if (plane == 22)
         {
         spriteRenderer.sprite = P39Q;
         samoletCount ++;
-        Item.AddItem(33, 1); 
-        Item.Save();
+        itemAddScene.AddItem(33, 1); 
+        itemAddScene.Save();
         }
         if (plane == 23)
         {
         spriteRenderer.sprite = P40;
         samoletCount ++;
-        Item.AddItem(34, 1); 
-        Item.Save();
+        itemAddScene.AddItem(34, 1); 
+        itemAddScene.Save();
         }
         if (plane == 24)
         {
         spriteRenderer.sprite = SEAFANG;
         samoletCount ++;
-        Item.AddItem(35, 1); 
-        Item.Save();
+        itemAddScene.AddItem(35, 1); 
+        itemAddScene.Save();
         }
         if (plane == 25)
         {
         spriteRenderer.sprite = SPITFIRE;
         samoletCount ++;
-        Item.AddItem(36, 1); 
-        Item.Save();
+        itemAddScene.AddItem(36, 1); 
+        itemAddScene.Save();
         }
         if (plane == 26)
         {
         spriteRenderer.sprite = XF4F;
         samoletCount ++;
-        Item.AddItem(37, 1); 
-        Item.Save();
+        itemAddScene.AddItem(37, 1); 
+        itemAddScene.Save();
         }
         if (plane == 27)
         {
         spriteRenderer.sprite = XF4U;
         samoletCount ++;
-        Item.AddItem(38, 1); 
-        Item.Save();
+        itemAddScene.AddItem(38, 1); 
+        itemAddScene.Save();
         }
         if (plane == 28)
         {
         spriteRenderer.sprite = XFL;
         samoletCount ++;
-        Item.AddItem(39, 1); 
-        Item.Save();
+        itemAddScene.AddItem(39, 1); 
+        itemAddScene.Save();
         }
         if (plane == 29)
         {
         spriteRenderer.sprite = XP50;
         samoletCount ++;
-        Item.AddItem(40, 1); 
-        Item.Save();
+        itemAddScene.AddItem(40, 1); 
+        itemAddScene.Save();
         }
          if (plane == 30)
         {
         spriteRenderer.sprite = XP58;
         samoletCount ++;
-        Item.AddItem(41, 1); 
-        Item.Save();
+        itemAddScene.AddItem(41, 1); 
+        itemAddScene.Save();
         }
         if (plane == 31)
         {
         spriteRenderer.sprite = XP75;
         samoletCount ++;
-        Item.AddItem(42, 1); 
-        Item.Save();
+        itemAddScene.AddItem(42, 1); 
+        itemAddScene.Save();
         }
         if (plane == 32)
         {
         spriteRenderer.sprite = YAK;
         samoletCount ++;
-        Item.AddItem(43, 1); 
-        Item.Save();
+        itemAddScene.AddItem(43, 1); 
+        itemAddScene.Save();
         }
         // Written for every run, even one with no matching plane, and never followed by
         // PlayerPrefs.Save here, so the count relies on Unity flushing prefs on a normal quit.
