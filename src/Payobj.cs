@@ -30,7 +30,7 @@ public class Payobj : MonoBehaviour
     }
     /// <summary>
     /// Clamps the typed amount between 1 and the owned count. The upper bound only rewrites the
-    /// field; a stays unchanged.
+    /// field; amount stays unchanged.
     /// </summary>
     public void UpdateCount()
     {

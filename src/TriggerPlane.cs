@@ -71,8 +71,6 @@ public class TriggerPlane : MonoBehaviour
         // Missing keys read as 0, so a first run shows "0 / 0".
         shipCount = PlayerPrefs.GetInt("ship");
         samoletCount = PlayerPrefs.GetInt("samolet");
-        // Shown only at Start. Spriter raises samoletCount but never rewrites this text, so the
-        // label refreshes on the next scene load.
         count_tech_text.text = shipCount + " / " + samoletCount;
     }
     /// <summary>
